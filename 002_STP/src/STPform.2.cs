@@ -50,6 +50,7 @@ namespace STP
                         deviceTypeC.SelectedIndex = 0;
                         break;
                     case "SIR80_old":
+                    case "SIR80 old":
                         productGroupC.SelectedIndex = 2;
                         deviceTypeC.SelectedIndex = 1;
                         break;
@@ -286,8 +287,8 @@ namespace STP
             }
             else if (str.ToLower().StartsWith("stp_progschedurl"))
             {
-                rbDoNotProgPlsUdUrl.Checked = str.stringTrim("=") == "F";
-                rbProgPlsUdUrl.Checked = str.stringTrim("=") == "T";
+                rbDoNotProgSched.Checked = str.stringTrim("=") == "F";
+                rbProgSched.Checked = str.stringTrim("=") == "T";
             }
             else if (str.ToLower().StartsWith("safurl"))
             {
@@ -309,8 +310,8 @@ namespace STP
             }
             else if (str.ToLower().StartsWith("stp_progsafurl"))
             {
-                rbDoNotProgSched.Checked = str.stringTrim("=") == "F";
-                rbProgSched.Checked = str.stringTrim("=") == "T";
+                rbDoNotProgPlsUdUrl.Checked = str.stringTrim("=") == "F";
+                rbProgPlsUdUrl.Checked = str.stringTrim("=") == "T";
 
 
             }

@@ -33,8 +33,8 @@ namespace STP
             {
                 if (storeChannels[i, 0] != null)
                 {
-                    tempArray1[newC, 0] = readLCFfile(storeChannels[i, 0]);
-                    tempArray1[newC, 1] = readLCFfile(storeChannels[i, 1]);
+                    tempArray1[newC, 0] = storeChannels[i, 0].readLCFfile();
+                    tempArray1[newC, 1] = storeChannels[i, 1].readLCFfile();
                     newC++;
                 }
             }

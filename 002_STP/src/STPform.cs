@@ -342,7 +342,7 @@ namespace STP
                             if (IsLoggedAs != TloggedAs.Obredex){
                                 // Logins other than Customer use the master password form, with no
                                 // version check.
-                                if (IsLoggedAs != TloggedAs.Customer){
+                                if (IsLoggedAs != TloggedAs.CustomerZero){
                                     write2Buffer("customerid MASTER_PASSWORD " + loginCustomerID.ToString(),
                                         "Setting own customer ID [" + loginCustomerID.ToString() + "]\n");
                                 }
@@ -413,7 +413,7 @@ namespace STP
                     // The password change applies only to devices with customer ID 0 and a
                     // Customer login. An empty new password queues nothing and gives no message.
                     if (retrievedCustomerID == 0) {
-                        if (IsLoggedAs != TloggedAs.Customer)
+                        if (IsLoggedAs != TloggedAs.CustomerZero)
                         {
                             write2Buffer(null, "You need to be logged as \"CustomerZero\" to change (CustomerZero) password!\n");
                         }
@@ -483,7 +483,7 @@ namespace STP
                 catch {
                     readKey = null;
                 }
-                updateComportList();
+                refreshComList();
                 // The saved port is used only if it is still in the current port list.
                 if ((readKey != null) && (comPortBox.Items.Contains(readKey))) {
                     try {
