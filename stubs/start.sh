@@ -6,7 +6,7 @@ set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 dev=$root/stubs/Device/bin/Debug/net48
 stp=$root/002_STP/bin/Debug/net48/STP.exe
-log=${TMPDIR:-/tmp}/stp-device.log
+log=${TMPDIR:-/tmp}/stp-device.$$.log
 [ -f "$dev/Device.exe" ] || dotnet build "$root/stubs/Device/Device.csproj"
 [ "$dev/libptyshim.so" -nt "$root/stubs/Device/ioctl_shim.c" ] || gcc -shared -fPIC -o "$dev/libptyshim.so" "$root/stubs/Device/ioctl_shim.c" -ldl
 [ -f "$stp" ] || dotnet build "$root/002_STP/STP.csproj"
@@ -20,4 +20,4 @@ until grep -q registered "$log"; do
     sleep 0.1
 done
 echo "$(cat "$log"); device log: $log"
-LD_PRELOAD="$dev/libptyshim.so" MONO_IOMAP=all mono "$stp"
+LD_PRELOAD="$dev/libptyshim.so" MONO_IOMAP=all MONO_HELP_VIEWER="$root/stubs/helpviewer.sh" mono "$stp"

@@ -112,7 +112,15 @@ namespace STP
 
         private void serialPollTimer_Tick(object sender, EventArgs e)
         {
-            ser1_DataReceived(serialPort, null);
+            try
+            {
+                ser1_DataReceived(serialPort, null);
+            }
+            catch (IOException)
+            {
+                // The cable was pulled: the port is gone.
+                handleDisconnect();
+            }
         }
 
         private void toTimer_Tick(object sender, EventArgs e)
@@ -217,19 +225,36 @@ namespace STP
         /// </summary>
         private void refreshComList()
         {
-            RegistryKey serialComm = Registry.LocalMachine.OpenSubKey(HK_SUBKEY_SERIALCOMM);
-            RegistryKey usb = Registry.LocalMachine.OpenSubKey(HK_SUBKEY_ENUM_USB + @"\" + SILABS_VCP_REG_ID);
-            string[] active = serialComm == null ? new string[0] : serialComm.GetValueNames().Select(n => serialComm.GetValue(n).ToString()).ToArray();
-            string[] ports = usb == null ? new string[0] : usb.GetSubKeyNames()
-                .Select(i => usb.OpenSubKey(i + @"\Device Parameters"))
-                .Where(k => k != null && k.GetValue("PortName") != null)
-                .Select(k => k.GetValue("PortName").ToString())
-                .Where(p => active.Contains(p)).ToArray();
+            // The keys are closed after reading: Mono rereads a key from disk only when none of its
+            // keys is open, so a device plugged in meanwhile is seen.
+            string[] active = new string[0];
+            List<string> ports = new List<string>();
+            using (RegistryKey serialComm = Registry.LocalMachine.OpenSubKey(HK_SUBKEY_SERIALCOMM))
+            {
+                if (serialComm != null)
+                {
+                    active = serialComm.GetValueNames().Select(n => serialComm.GetValue(n).ToString()).ToArray();
+                }
+            }
+            using (RegistryKey usb = Registry.LocalMachine.OpenSubKey(HK_SUBKEY_ENUM_USB + @"\" + SILABS_VCP_REG_ID))
+            {
+                foreach (string instance in usb == null ? new string[0] : usb.GetSubKeyNames())
+                {
+                    using (RegistryKey parameters = usb.OpenSubKey(instance + @"\Device Parameters"))
+                    {
+                        object port = parameters == null ? null : parameters.GetValue("PortName");
+                        if (port != null && active.Contains(port.ToString()))
+                        {
+                            ports.Add(port.ToString());
+                        }
+                    }
+                }
+            }
             // The items are replaced only when the list changed, so an open port keeps its selection.
             if (!ports.SequenceEqual(comPortBox.Items.Cast<object>().Select(o => o.ToString())))
             {
                 comPortBox.Items.Clear();
-                comPortBox.Items.AddRange(ports);
+                comPortBox.Items.AddRange(ports.ToArray());
             }
         }
 
@@ -289,7 +314,7 @@ namespace STP
 
         /// <summary>
         /// Stores a "chNname=" or "chNurl=" entry, still encoded, as channel N; the blank entry that
-        /// ends the saved list is not a channel.
+        /// ends the saved list clears channel N and the channels after it.
         /// </summary>
         private string getChannelListFromFile(string s)
         {
@@ -297,9 +322,16 @@ namespace STP
             string value = s.stringTrim("=");
             int column = key.EndsWith("name=") ? 0 : key.EndsWith("url=") ? 1 : -1;
             int channel;
-            if (column > -1 && value != "" && int.TryParse(key.Substring(2, key.Length - (column == 0 ? 7 : 6)), out channel) && channel > 0 && channel <= storeChannels.GetLength(0))
+            if (column > -1 && int.TryParse(key.Substring(2, key.Length - (column == 0 ? 7 : 6)), out channel) && channel > 0 && channel <= storeChannels.GetLength(0))
             {
-                storeChannels[channel - 1, column] = value;
+                if (value == "")
+                {
+                    Array.Clear(storeChannels, (channel - 1) * 2, storeChannels.Length - (channel - 1) * 2);
+                }
+                else
+                {
+                    storeChannels[channel - 1, column] = value;
+                }
             }
             return value;
         }

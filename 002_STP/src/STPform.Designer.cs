@@ -294,7 +294,7 @@ namespace STP
 
         private void HowTotoolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Help.ShowHelp(this, helpProvider.HelpNamespace, HelpNavigator.TopicId, "14");
+            Help.ShowHelp(this, helpProvider.HelpNamespace, "howto.html");
         }
 
         private void aboutToolStripMenuItem1_Click(object sender, System.EventArgs e)

@@ -5,7 +5,8 @@ LINES  The program sends one command per line, ending in "\n" (a "\r" is ignored
   back: the echo of the command line, then its reply lines, then "OK" or "ERROR <reason>" on a line
   of its own. Every line it sends ends in "\r\n". A reply line is "Label: value": the value is the
   text after the first ':' (trimmed); an empty text value is shown as "<empty>". Lines the device
-  logs by itself start with '#'. No reply line other than the last one contains "OK" or "ERROR".
+  logs by itself start with '#'. The device's own texts hold neither "OK" nor "ERROR" but for the
+  last line and "Selftest OK" after reset (values the program set are shown as set).
   Reasons: unknown command (also: a command the connected group/type does not have), password,
   value (malformed or out of range), not allowed (customer id rules), xor, page, timeout, checksum,
   incomplete.
@@ -13,8 +14,8 @@ PASSWORD  <pw> = MASTER_PASSWORD (the device also takes its customer password, d
   cpw). SIR, SAS, Lisa: mode/isp/saf/customerid/cpw/pkey set commands carry <pw> as first
   argument. Obdetix and ObdetixUSB: mode and isp carry no password. Queries never carry one.
 GROUPS/TYPES  Obdetix: E EV T TE. ObdetixUSB: E T TE. SIR: SIR80 SIR80_old SIR90 SIR100 SIR120
-  SIR120PRO SIR150. SAS: SAS220 SAS250. Lisa: Lisa_Compact Lisa_LCD. An Obdetix E counts as "old"
-  when its version is below 10100 (start it with --version 10005), else "new".
+  SIR120PRO SIR150. SAS: SAS220 SAS250. Lisa: Lisa_Compact Lisa_LCD. An E (Obdetix or ObdetixUSB)
+  counts as "old" when its version is below 10100 (start it with --version 10005), else "new".
 
 QUERIES (command -> reply lines, in this order; then OK)
   ver        Device: <group>             group as TproductGroup: Obdetix ObdetixUSB SIR SAS Lisa
