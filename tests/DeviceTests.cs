@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -13,8 +16,15 @@ namespace STP.Tests
     internal sealed class Device : IDisposable
     {
         private readonly Process process;
+        private readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
         private STPform form;
         public readonly StringWriter Log = new StringWriter();
+
+        /// <summary>
+        /// The captions of the message boxes that came up; each was answered with the button Answer names.
+        /// </summary>
+        public readonly List<string> Boxes = new List<string>();
+        public string Answer = "OK";
 
         public Device(string args)
         {
@@ -27,6 +37,15 @@ namespace STP.Tests
             process.OutputDataReceived += (s, e) => { lock (Log) Log.WriteLine(e.Data); };
             process.BeginOutputReadLine();
             Assert.True(Wait(() => Text.Contains("registered"), 20));
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Boxes.Add(box.Text);
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == Answer).PerformClick();
+                }
+            };
+            boxes.Start();
         }
 
         public string Text
@@ -53,16 +72,45 @@ namespace STP.Tests
         /// </summary>
         public STPform Connect()
         {
+            if (form != null)
+            {
+                // The stand-in boots again when it sees the port closed and reopened.
+                form.Dispose();
+                Thread.Sleep(300);
+            }
             form = Priv.NewForm();
             Assert.True((bool)Priv.Call(form, "VCPdriverFound"));
             Priv.Call(form, "connectToFirstComm");
             Assert.True((bool)Priv.Call(form, "serialConnected"));
             Priv.Call(form, "EnableDeviceLogging");
+            Assert.True(Wait(() => Priv.Get<ToolStripStatusLabel>(form, "lSelftest").Text == "Selftest PASS", 10));
             return form;
+        }
+
+        /// <summary>
+        /// Reads the device into the window, as the Read button does.
+        /// </summary>
+        public void Read()
+        {
+            Priv.Call(form, "bRead_Click", null, EventArgs.Empty);
+            Assert.True(Wait(() => !(bool)Priv.Get<object>(form, "retrieving"), 30), DeviceTests.log(form));
+        }
+
+        /// <summary>
+        /// Programs the window's values, as the Program button does, and returns the debugger's text.
+        /// </summary>
+        public string Program()
+        {
+            Priv.Call(form, "bProgram_Click", null, EventArgs.Empty);
+            Wait(() => !(bool)Priv.Get<object>(form, "programmingParameters") && !(bool)Priv.Get<object>(form, "retrieving"), 30);
+            Wait(() => false, 1);
+            object window = Priv.Get<object>(form, "debugger");
+            return ((TextBox)window.GetType().GetField("tMessages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text;
         }
 
         public void Dispose()
         {
+            boxes.Dispose();
             if (form != null)
             {
                 form.Dispose();
@@ -74,7 +122,7 @@ namespace STP.Tests
 
     public class DeviceTests
     {
-        private static string log(STPform form)
+        internal static string log(STPform form)
         {
             return Priv.Get<RichTextBox>(form, "logsLog").Text;
         }
@@ -92,17 +140,113 @@ namespace STP.Tests
             }
         }
 
+        [Theory]
+        [InlineData("SIR120", 2, "SIR120")]
+        [InlineData("Lisa_LCD", 4, "Lisa_LCD")]
+        [InlineData("E", 0, "E")]
+        [InlineData("ObdetixUSB:T", 1, "T")]
+        [InlineData("SAS250", 3, "SAS250")]
+        public void ReadShowsTheDeviceSettings(string type, int group, string shown)
+        {
+            using (Device device = new Device(type))
+            {
+                STPform form = device.Connect();
+                device.Read();
+                Assert.Empty(device.Boxes);
+                Assert.Equal(group, Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex);
+                Assert.Equal(shown, Priv.Get<ComboBox>(form, "deviceTypeC").SelectedItem);
+                Assert.True(Priv.Get<RadioButton>(form, "mode3RB").Checked);
+                if (group == 3)
+                {
+                    Assert.Equal("192.168.1.10", Priv.Get<Control>(form, "pr1TargetIP").Text);
+                }
+                else
+                {
+                    Assert.Equal("Radio 2", Priv.Get<DataGridView>(form, "channelGrid").Rows[1].Cells[1].Value);
+                }
+            }
+        }
+
         [Fact]
-        public void ReadShowsTheDeviceSettings()
+        public void ReadThatStopsAnsweringEndsInTheWarning()
+        {
+            using (Device device = new Device("SIR120 --silent-after 3"))
+            {
+                STPform form = device.Connect();
+                device.Read();
+                Assert.Equal(new[] { "STP Warning #223" }, device.Boxes);
+            }
+        }
+
+        [Theory]
+        [InlineData("SIR120")]
+        [InlineData("E")]
+        public void ProgramWritesTheWindowValuesToTheDevice(string type)
+        {
+            using (Device device = new Device(type))
+            {
+                STPform form = device.Connect();
+                device.Read();
+                Priv.Get<RadioButton>(form, "staticIPRB").Checked = true;
+                Priv.Get<Control>(form, "ipAddress").Text = "10.1.2.3";
+                Priv.Get<Control>(form, "netmask").Text = "255.0.0.0";
+                Priv.Get<Control>(form, "gateway").Text = "10.0.0.1";
+                Priv.Get<Control>(form, "dns1").Text = "10.0.0.2";
+                Priv.Get<Control>(form, "dns2").Text = "10.0.0.3";
+                Priv.Get<DataGridView>(form, "channelGrid").Rows[1].Cells[1].Value = "Jazz";
+                Assert.Contains("Programming parameters done!", device.Program());
+                Assert.DoesNotContain("MASTER_PASSWORD", log(form));
+
+                STPform read = device.Connect();
+                device.Read();
+                Assert.True(Priv.Get<RadioButton>(read, "staticIPRB").Checked);
+                Assert.Equal("10.1.2.3", Priv.Get<Control>(read, "ipAddress").Text);
+                Assert.Equal("Jazz", Priv.Get<DataGridView>(read, "channelGrid").Rows[1].Cells[1].Value);
+            }
+        }
+
+        [Fact]
+        public void ProgramStopsAtAValueTheDeviceRejects()
         {
             using (Device device = new Device("SIR120"))
             {
                 STPform form = device.Connect();
-                Priv.Call(form, "bRead_Click", null, EventArgs.Empty);
-                Assert.True(Device.Wait(() => !(bool)Priv.Get<object>(form, "retrieving"), 30), log(form));
-                Assert.Equal("SIR120", Priv.Get<ComboBox>(form, "deviceTypeC").SelectedItem);
-                Assert.True(Priv.Get<RadioButton>(form, "mode3RB").Checked);
-                Assert.Equal("Radio 2", Priv.Get<DataGridView>(form, "channelGrid").Rows[1].Cells[1].Value);
+                device.Read();
+                Priv.Get<RadioButton>(form, "staticIPRB").Checked = true;
+                Priv.Get<Control>(form, "ipAddress").Text = "999.1.2.3";
+                string steps = device.Program();
+                Assert.Contains("Programming parameters failed...[", steps);
+                Assert.Contains("Setting IP address to: 999.1.2.3]", steps);
+            }
+        }
+
+        [Fact]
+        public void AnotherDeviceTypeIsConfirmedBeforeProgramming()
+        {
+            using (Device device = new Device("SIR120"))
+            {
+                STPform form = device.Connect();
+                Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex = 2;
+                Priv.Get<ComboBox>(form, "deviceTypeC").SelectedItem = "SIR150";
+                device.Answer = "No";
+                Assert.Contains("Programming parameters canceled...", device.Program());
+                Assert.Equal(new[] { "STP Information #199" }, device.Boxes);
+                Assert.DoesNotContain("set ", device.Text);
+            }
+        }
+
+        [Theory]
+        [InlineData(42, "set cid 255")]
+        [InlineData(131, "Resetting the customer ID not allowed on this device")]
+        public void CustomerIdIsResetOnLisa(int id, string seen)
+        {
+            using (Device device = new Device("Lisa_Compact --customerid " + id))
+            {
+                STPform form = device.Connect();
+                device.Read();
+                Priv.Get<RadioButton>(form, "rbResetCID").Checked = true;
+                string steps = device.Program();
+                Assert.Contains(seen, steps + device.Text);
             }
         }
     }

@@ -246,5 +246,23 @@ namespace STP.Tests
             Assert.Equal("3", "mode= 3 ".stringTrim("="));
             Assert.Equal("a=b", "url=a=b".stringTrim("="));
         }
+
+        [Fact]
+        public void PausedLogShowsWhatCameOnPlayAndTheAutologHasNoPassword()
+        {
+            STPform form = Priv.NewForm();
+            string file = Path.GetTempFileName();
+            Priv.Set(form, "myLogFile", file);
+            Priv.Set(null, "autoLog", true);
+            RichTextBox log = Priv.Get<RichTextBox>(form, "logsLog");
+            Priv.Call(form, "EnableDeviceLogging");
+            Priv.Call(form, "bLogPausePlay_Click", null, EventArgs.Empty);
+            Priv.Call(form, "sendLog", "#net up\nisp MASTER_PASSWORD D T\n");
+            Assert.Equal("", log.Text);
+            Priv.Call(form, "bLogPausePlay_Click", null, EventArgs.Empty);
+            Priv.Set(null, "autoLog", false);
+            Assert.Matches(@"^\[\d\d:\d\d:\d\d\] net up\nisp  D T\n$", log.Text);
+            Assert.Equal(log.Text, File.ReadAllText(file));
+        }
     }
 }

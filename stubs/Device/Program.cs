@@ -107,7 +107,8 @@ SET COMMANDS (reply: echo, then OK or ERROR <reason>; no other lines)
   pkey <pw> <32 hex digits>   stores the private key (PrivateKey.validateKey format)
   time YYYY-MM-DD HH:MM:SS    sets the device clock
   reset                       echo, OK, then the bootloader window (below), then boot:
-      "\f", "#boot <type> v<version>", "#net up", "Selftest OK"
+      "\f", "#boot <type> v<version>", "#net up", "Selftest OK". The device boots (these lines, no
+      bootloader window) also each time the program opens the port.
 
 FIRMWARE UPDATE (after reset; not on Lisa) bytes, device D / program P
   D 'U', waits 2 s for 0x55 (other bytes ignored); none -> boots normally.
@@ -200,6 +201,7 @@ namespace Device
         private static readonly string[] pwCmds = { "mode", "isp", "saf", "customerid", "cpw", "pkey" };
 
         private static readonly BlockingCollection<byte> rx = new BlockingCollection<byte>();
+        private static volatile bool powerUp;
         private static readonly Encoding latin1 = Encoding.GetEncoding(28591);
         private static Dictionary<string, string> s;
         private static Dictionary<string, bool> has;
@@ -275,6 +277,8 @@ namespace Device
             tcgetattr(slave, tio);
             cfmakeraw(tio);
             tcsetattr(slave, 0, tio);
+            // Closed again, so the pty hangs up (POLLHUP) until the program opens the port.
+            Syscall.close(slave);
             string n = pty.Substring(pty.LastIndexOf('/') + 1);
             instance = HK_ENUM + n.PadLeft(4, '0');
             commName = @"\Device\Silabser" + n;
@@ -294,8 +298,15 @@ namespace Device
             new Thread(() =>
             {
                 byte[] b = new byte[4096];
+                bool opened = false;
                 while (true)
                 {
+                    Pollfd[] p = { new Pollfd { fd = master, events = PollEvents.POLLIN } };
+                    Syscall.poll(p, 100);
+                    bool now = (p[0].revents & PollEvents.POLLHUP) == 0;
+                    if (now && !opened) powerUp = true;
+                    opened = now;
+                    if ((p[0].revents & PollEvents.POLLIN) == 0) continue;
                     int got = (int)read(master, b, (IntPtr)b.Length);
                     for (int i = 0; i < got; i++) rx.Add(b[i]);
                     if (got <= 0) Thread.Sleep(50);
@@ -305,7 +316,14 @@ namespace Device
             StringBuilder line = new StringBuilder();
             while (true)
             {
-                int c = get(-1);
+                int c = get(100);
+                if (powerUp)
+                {
+                    // The port was opened: the device, powered over the cable, boots.
+                    powerUp = false;
+                    bootLog();
+                }
+                if (c == -1) continue;
                 if (c == '\n')
                 {
                     command(line.ToString());
@@ -608,6 +626,11 @@ namespace Device
                 sendRaw("U");
                 if (waitFor(0x55, 2000)) bootloader();
             }
+            bootLog();
+        }
+
+        private static void bootLog()
+        {
             send("\f");
             send("#boot " + type + " v" + s["version"]);
             send("#net up");
