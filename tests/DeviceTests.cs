@@ -11,20 +11,62 @@ using Xunit;
 namespace STP.Tests
 {
     /// <summary>
+    /// Answers the dialogs that come up while a test runs, as a user would: a message box with the
+    /// button Answer names, a file dialog with FileName.
+    /// </summary>
+    internal sealed class Dialogs : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+        public readonly List<string> Boxes = new List<string>();
+        public string Answer = "OK";
+        public string FileName;
+
+        public Dialogs()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (dialog.GetType().Name == "MessageBoxForm")
+                    {
+                        Boxes.Add(dialog.Text);
+                        click(dialog, Answer);
+                    }
+                    else if (dialog.GetType().Name == "DialogForm")
+                    {
+                        controls(dialog).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).ElementAt(1).Text = FileName;
+                        controls(dialog).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<Control> controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(controls(c)));
+        }
+
+        public static void click(Control parent, string button)
+        {
+            controls(parent).OfType<Button>().First(b => b.Name == button || b.Text.Replace("&", "") == button).PerformClick();
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+        }
+    }
+
+    /// <summary>
     /// Runs the device stand-in on a pseudo-terminal for one test and stops it afterwards.
     /// </summary>
     internal sealed class Device : IDisposable
     {
         private readonly Process process;
-        private readonly System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 100 };
         private STPform form;
         public readonly StringWriter Log = new StringWriter();
-
-        /// <summary>
-        /// The captions of the message boxes that came up; each was answered with the button Answer names.
-        /// </summary>
-        public readonly List<string> Boxes = new List<string>();
-        public string Answer = "OK";
+        public readonly Dialogs Dialogs = new Dialogs();
 
         public Device(string args)
         {
@@ -37,15 +79,6 @@ namespace STP.Tests
             process.OutputDataReceived += (s, e) => { lock (Log) Log.WriteLine(e.Data); };
             process.BeginOutputReadLine();
             Assert.True(Wait(() => Text.Contains("registered"), 20));
-            boxes.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    Boxes.Add(box.Text);
-                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == Answer).PerformClick();
-                }
-            };
-            boxes.Start();
         }
 
         public string Text
@@ -79,7 +112,8 @@ namespace STP.Tests
                 Thread.Sleep(300);
             }
             form = Priv.NewForm();
-            Assert.True((bool)Priv.Call(form, "VCPdriverFound"));
+            Priv.Set(form, "driverOK", Priv.Call(form, "VCPdriverFound"));
+            Assert.True(Priv.Get<bool>(form, "driverOK"));
             Priv.Call(form, "connectToFirstComm");
             Assert.True((bool)Priv.Call(form, "serialConnected"));
             Priv.Call(form, "EnableDeviceLogging");
@@ -110,7 +144,7 @@ namespace STP.Tests
 
         public void Dispose()
         {
-            boxes.Dispose();
+            Dialogs.Dispose();
             if (form != null)
             {
                 form.Dispose();
@@ -152,7 +186,7 @@ namespace STP.Tests
             {
                 STPform form = device.Connect();
                 device.Read();
-                Assert.Empty(device.Boxes);
+                Assert.Empty(device.Dialogs.Boxes);
                 Assert.Equal(group, Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex);
                 Assert.Equal(shown, Priv.Get<ComboBox>(form, "deviceTypeC").SelectedItem);
                 Assert.True(Priv.Get<RadioButton>(form, "mode3RB").Checked);
@@ -174,7 +208,7 @@ namespace STP.Tests
             {
                 STPform form = device.Connect();
                 device.Read();
-                Assert.Equal(new[] { "STP Warning #223" }, device.Boxes);
+                Assert.Equal(new[] { "STP Warning #223" }, device.Dialogs.Boxes);
             }
         }
 
@@ -228,9 +262,9 @@ namespace STP.Tests
                 STPform form = device.Connect();
                 Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex = 2;
                 Priv.Get<ComboBox>(form, "deviceTypeC").SelectedItem = "SIR150";
-                device.Answer = "No";
+                device.Dialogs.Answer = "No";
                 Assert.Contains("Programming parameters canceled...", device.Program());
-                Assert.Equal(new[] { "STP Information #199" }, device.Boxes);
+                Assert.Equal(new[] { "STP Information #199" }, device.Dialogs.Boxes);
                 Assert.DoesNotContain("set ", device.Text);
             }
         }

@@ -62,7 +62,7 @@ namespace STP
         private string myLogFile;
         private string cmdMessage;
 
-        private byte[] Flash;
+        private byte[] Flash = new byte[0x40000];
         private byte[] EEprom;
         private bool[] EEpromUse;
         private int FlashMin;

@@ -306,6 +306,7 @@ namespace Device
                     bool now = (p[0].revents & PollEvents.POLLHUP) == 0;
                     if (now && !opened) powerUp = true;
                     opened = now;
+                    if (!now) Thread.Sleep(100);
                     if ((p[0].revents & PollEvents.POLLIN) == 0) continue;
                     int got = (int)read(master, b, (IntPtr)b.Length);
                     for (int i = 0; i < got; i++) rx.Add(b[i]);
@@ -671,7 +672,8 @@ namespace Device
             }
             sendRaw("%");
             byte[] lk = take(2, 2000) ?? new byte[2];
-            log(string.Format("firmware stored: {0} pages of {1}, {2} bytes, byte sum 0x{3:X}, lock bytes {4:X2} {5:X2}",
+            if (pages == 0) log("no firmware received");
+            else log(string.Format("firmware stored: {0} pages of {1}, {2} bytes, byte sum 0x{3:X}, lock bytes {4:X2} {5:X2}",
                 pages, size, top, flash.Take(top).Sum(b => b), lk[0], lk[1]));
         }
 
