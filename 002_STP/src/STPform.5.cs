@@ -483,6 +483,7 @@ namespace STP
 
         private void startRetrieveSystemStatus()
         {
+            showDebugger("Loading decryption key", true);
             startRetrieval("status");
         }
 
