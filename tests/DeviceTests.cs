@@ -162,6 +162,35 @@ namespace STP.Tests
         }
 
         [Fact]
+        public void ConnectButtonReconnectsToTheSavedPortAndReads()
+        {
+            using (Device device = new Device("Lisa_LCD"))
+            {
+                STPform form = device.Connect();
+                Priv.Call(form, "bConnect2_Click", null, EventArgs.Empty);
+                Assert.False((bool)Priv.Call(form, "serialConnected"));
+                Priv.Call(form, "bConnect2_Click", null, EventArgs.Empty);
+                Assert.True((bool)Priv.Call(form, "serialConnected"));
+                Assert.True(Device.Wait(() => Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex == 4, 30), log(form));
+                Assert.Empty(device.Dialogs.Boxes);
+            }
+        }
+
+        [Fact]
+        public void ConnectWithoutADeviceWarns()
+        {
+            // The cable's driver is installed, as the stand-in leaves it.
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Priv.Get<string>(null, "HK_SUBKEY_VCP_UNINSTALL")).Close();
+            using (Dialogs dialogs = new Dialogs())
+            using (STPform form = Priv.NewForm())
+            {
+                Priv.Call(form, "bConnect2_Click", null, EventArgs.Empty);
+                Assert.False((bool)Priv.Call(form, "serialConnected"));
+                Assert.Equal(new[] { "STP Warning #203" }, dialogs.Boxes);
+            }
+        }
+
+        [Fact]
         public void TypedCommandIsAnsweredInTheLog()
         {
             using (Device device = new Device("SIR120"))
