@@ -138,6 +138,14 @@ namespace STP.Tests
             Priv.Call(form, "bProgram_Click", null, EventArgs.Empty);
             Wait(() => !(bool)Priv.Get<object>(form, "programmingParameters") && !(bool)Priv.Get<object>(form, "retrieving"), 30);
             Wait(() => false, 1);
+            return Messages(form);
+        }
+
+        /// <summary>
+        /// The text of the form's debugger window.
+        /// </summary>
+        public static string Messages(STPform form)
+        {
             object window = Priv.Get<object>(form, "debugger");
             return ((TextBox)window.GetType().GetField("tMessages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text;
         }

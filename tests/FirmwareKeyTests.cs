@@ -15,12 +15,6 @@ namespace STP.Tests
             return ":" + string.Concat(bytes.Select(b => b.ToString("X2"))) + ((byte)-bytes.Sum(b => b)).ToString("X2");
         }
 
-        private static string debuggerText(STPform form)
-        {
-            object window = Priv.Get<object>(form, "debugger");
-            return ((TextBox)window.GetType().GetField("tMessages", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(window)).Text;
-        }
-
         [Fact]
         public void FirmwareUpdateFlashesTheHexFile()
         {
@@ -34,8 +28,8 @@ namespace STP.Tests
                 STPform form = device.Connect();
                 device.Dialogs.FileName = file;
                 Priv.Call(form, "startFirmwareUpdate");
-                Assert.True(Device.Wait(() => device.Text.Contains("firmware stored"), 30), debuggerText(form));
-                Assert.Contains("Software update is COMPLETE!", debuggerText(form));
+                Assert.True(Device.Wait(() => device.Text.Contains("firmware stored"), 30), Device.Messages(form));
+                Assert.Contains("Software update is COMPLETE!", Device.Messages(form));
                 Assert.Contains("firmware stored: 3 pages of 128, 384 bytes, byte sum 0x" + sum.ToString("X"), device.Text);
             }
         }
@@ -51,7 +45,7 @@ namespace STP.Tests
                 device.Dialogs.FileName = file;
                 Priv.Call(form, "startFirmwareUpdate");
                 Assert.True(Device.Wait(() => System.Text.RegularExpressions.Regex.IsMatch(device.Text, "bootloader[^$]*booted"), 30), device.Text);
-                Assert.Contains("Error in Flash Hex File 0", debuggerText(form));
+                Assert.Contains("Error in Flash Hex File 0", Device.Messages(form));
                 Assert.DoesNotContain("firmware stored", device.Text);
             }
         }
@@ -73,7 +67,7 @@ namespace STP.Tests
                 Priv.Call(form, "handleOpenBINfile");
                 Device.Wait(() => !(bool)Priv.Get<object>(form, "isLoadingDK") && !(bool)Priv.Get<object>(form, "retrieving"), 120);
                 Device.Wait(() => false, 1);
-                Assert.Contains(seen, debuggerText(form) + string.Join(",", device.Dialogs.Boxes));
+                Assert.Contains(seen, Device.Messages(form) + string.Join(",", device.Dialogs.Boxes));
                 if (size == 131072)
                 {
                     Assert.Contains("key stored: 131072 bytes, byte sum 0x" + key.Sum(b => b).ToString("X"), device.Text);
@@ -153,7 +147,7 @@ namespace STP.Tests
                 generator.Start();
                 Priv.Call(form, "bLoadPK_Click", null, EventArgs.Empty);
                 generator.Dispose();
-                Assert.True(Device.Wait(() => debuggerText(form).Contains("Private key loaded successfully!"), 10), debuggerText(form));
+                Assert.True(Device.Wait(() => Device.Messages(form).Contains("Private key loaded successfully!"), 10), Device.Messages(form));
                 string key;
                 using (RegistryKey stp = Registry.CurrentUser.OpenSubKey(STPform.stpRegKey))
                 {
