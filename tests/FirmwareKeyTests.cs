@@ -133,6 +133,11 @@ namespace STP.Tests
             {
                 STPform form = device.Connect();
                 device.Read();
+                // A reconnect through the port list opens the port without a read.
+                Priv.Call(form, "bConnect2_Click", null, EventArgs.Empty);
+                System.Threading.Thread.Sleep(300);
+                Priv.Call(form, "c2_SelectedIndexChanged", null, EventArgs.Empty);
+                Assert.True(Device.Wait(() => device.Text.Split(new[] { "booted" }, StringSplitOptions.None).Length == 3, 10), device.Text);
                 device.Dialogs.Answer = "No";
                 System.Windows.Forms.Timer generator = new System.Windows.Forms.Timer { Interval = 200 };
                 generator.Tick += (s, e) =>

@@ -400,7 +400,10 @@ namespace STP
 
         private string getPasswordForProtectedCmd()
         {
-            if (productGroup == TproductGroup.SIR || productGroup == TproductGroup.SAS || productGroup == TproductGroup.Lisa)
+            // The group the window shows: a read sets it from the device, and it stays after a
+            // firmware update or a reopened port, which reset the retrieved group.
+            TproductGroup group = (TproductGroup)productGroupC.SelectedIndex;
+            if (group == TproductGroup.SIR || group == TproductGroup.SAS || group == TproductGroup.Lisa)
                 return iPW + " ";
             return "";
         }
