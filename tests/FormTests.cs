@@ -226,10 +226,11 @@ namespace STP.Tests
             Assert.False((bool)Priv.Call(form, "allowDragDrop", 0, 2));
             Assert.True((bool)Priv.Call(form, "dontAllowCellEdit", 3));
 
-            grid.CurrentCell = grid.Rows[0].Cells[1];
-            DataGridViewRowCancelEventArgs e = new DataGridViewRowCancelEventArgs(grid.Rows[0]);
-            Priv.Call(form, "channelsGridView_UserDeletingRow", grid, e);
-            Assert.True(e.Cancel);
+            // The row header of the first channel is clicked (Mono leaves the current cell where it
+            // was) and Delete is pressed.
+            grid.CurrentCell = grid.Rows[1].Cells[1];
+            grid.Rows[0].Selected = true;
+            typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
             Assert.Equal(16, grid.RowCount);
             Assert.Equal("B", grid.Rows[0].Cells[1].Value);
             Assert.Equal(1, grid.Rows[0].Cells[0].Value);

@@ -107,6 +107,20 @@ namespace STP
                 serialPollTimer.Interval = 50;
                 serialPollTimer.Tick += new EventHandler(serialPollTimer_Tick);
                 serialPollTimer.Start();
+                // Mono's DataGridView deletes a row on the Delete key without raising UserDeletingRow.
+                channelGrid.AllowUserToDeleteRows = false;
+                channelGrid.KeyDown += new KeyEventHandler(channelsGridView_KeyDown);
+            }
+        }
+
+        private void channelsGridView_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete && channelGrid.SelectedRows.Count > 0)
+            {
+                // Mono leaves the current cell where it was when a row header is clicked.
+                DataGridViewRow row = channelGrid.SelectedRows[0];
+                channelGrid.CurrentCell = row.Cells[0];
+                channelsGridView_UserDeletingRow(channelGrid, new DataGridViewRowCancelEventArgs(row));
             }
         }
 
