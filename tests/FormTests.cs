@@ -80,6 +80,8 @@ namespace STP.Tests
             Assert.Equal(50, Priv.Get<DataGridView>(form, "channelGrid").RowCount);
             Priv.Get<RadioButton>(form, "staticIPRB").Checked = true;
             Assert.True(Priv.Get<Control>(form, "ipAddress").Enabled);
+            Priv.Get<RadioButton>(form, "mode2RB").Checked = true;
+            Assert.False(Priv.Get<WindowsControlLibrary1.SASpreset>(form, "saSpreset2").isPresetEnabled);
         }
 
         [Fact]

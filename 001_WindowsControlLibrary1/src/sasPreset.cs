@@ -66,7 +66,7 @@ namespace WindowsControlLibrary1
 
 		public bool isPresetEnabled
 		{
-			set { enableDisablePreset(value); }
+			set { presetEnabled = value; enableDisablePreset(value); }
 			get { return presetEnabled; }
 		}
 
