@@ -181,6 +181,14 @@ namespace STP.Tests
                 Assert.True((bool)Priv.Call(form, "serialConnected"));
                 Assert.True(Device.Wait(() => Priv.Get<ComboBox>(form, "productGroupC").SelectedIndex == 4, 30), log(form));
                 Assert.Empty(device.Dialogs.Boxes);
+
+                // A port that has gone away is picked from the list while connected.
+                ToolStripComboBox ports = Priv.Get<ToolStripComboBox>(form, "comPortBox");
+                ports.Items.Add("/dev/stp-gone");
+                ports.SelectedItem = "/dev/stp-gone";
+                Assert.False((bool)Priv.Call(form, "serialConnected"));
+                Assert.Equal("Connect", Priv.Get<ToolStripButton>(form, "bConnect2").Text);
+                Assert.Equal(new[] { "STP Information #104" }, device.Dialogs.Boxes);
             }
         }
 

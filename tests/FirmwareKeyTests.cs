@@ -46,6 +46,7 @@ namespace STP.Tests
                 Priv.Call(form, "startFirmwareUpdate");
                 Assert.True(Device.Wait(() => System.Text.RegularExpressions.Regex.IsMatch(device.Text, "bootloader[^$]*booted"), 30), device.Text);
                 Assert.Contains("Error in Flash Hex File 0", Device.Messages(form));
+                Assert.DoesNotContain("Software update is COMPLETE!", Device.Messages(form));
                 Assert.DoesNotContain("firmware stored", device.Text);
             }
         }
@@ -106,6 +107,8 @@ namespace STP.Tests
                 Dialogs.click(generator, "btnSaveKey");
                 Assert.Equal("00112233445566778899AABBCCDDEEFF", key.Text);
                 Assert.True(key.ReadOnly);
+                dialogs.FileName = "/proc/stp-key.txt";
+                Dialogs.click(generator, "btnSave");
                 dialogs.FileName = Path.Combine(dir, "key.txt");
                 Dialogs.click(generator, "btnSave");
                 Assert.Equal(key.Text, File.ReadAllText(dialogs.FileName));
@@ -119,6 +122,10 @@ namespace STP.Tests
                 dialogs.FileName = Path.Combine(dir, "key.bin");
                 Dialogs.click(generator, "btnGen128kKey");
                 Assert.Equal(131072, new FileInfo(dialogs.FileName).Length);
+                dialogs.Answer = "OK";
+                dialogs.FileName = "/proc/stp-key.bin";
+                Dialogs.click(generator, "btnGen128kKey");
+                Assert.Equal(new[] { "STP Error #432", "STP Error #431", "STP Error #433", "STP Information #131", "STP Error #433" }, dialogs.Boxes);
             }
         }
 

@@ -228,14 +228,17 @@ namespace STP.Tests
             Assert.False((bool)Priv.Call(form, "allowDragDrop", 0, 2));
             Assert.True((bool)Priv.Call(form, "dontAllowCellEdit", 3));
 
-            // The row header of the first channel is clicked (Mono leaves the current cell where it
-            // was) and Delete is pressed.
+            // The row headers of the first and third channels are selected while the current cell
+            // stays in the second, and Delete is pressed.
+            grid.Rows[2].Cells[1].Value = "C";
             grid.CurrentCell = grid.Rows[1].Cells[1];
             grid.Rows[0].Selected = true;
+            grid.Rows[2].Selected = true;
             typeof(DataGridView).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
             Assert.Equal(16, grid.RowCount);
             Assert.Equal("B", grid.Rows[0].Cells[1].Value);
             Assert.Equal(1, grid.Rows[0].Cells[0].Value);
+            Assert.Equal("<Name>", grid.Rows[1].Cells[1].Value);
             Assert.Equal("<Name>", grid.Rows[15].Cells[1].Value);
         }
 

@@ -91,7 +91,16 @@ namespace STP
             if ((saveFileDialog1.ShowDialog() == DialogResult.OK) && (saveFileDialog1.FileName != ""))
             {
                 string path = saveFileDialog1.FileName;
-                System.IO.File.WriteAllText(path, key);    // Will throw an exception if the file cannot be created (e.g. read-only)
+                try
+                {
+                    System.IO.File.WriteAllText(path, key);
+                }
+                catch (Exception ex)
+                {
+                    // The file cannot be created (e.g. read-only): the key stays unsaved.
+                    MessageBox.Show("The file could not be saved!\n" + ex.Message, "STP Error #433", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
+                }
                 writeRegistry("LastSavedPrivateKey", path);     // remember filename for the next operation
                 return true;
             }
@@ -113,7 +122,16 @@ namespace STP
             if ((saveFileDialog1.ShowDialog() == DialogResult.OK) && (saveFileDialog1.FileName != ""))
             {
                 string path = saveFileDialog1.FileName;
-                System.IO.File.WriteAllBytes(path, key);    // Will throw an exception if the file cannot be created (e.g. read-only)
+                try
+                {
+                    System.IO.File.WriteAllBytes(path, key);
+                }
+                catch (Exception ex)
+                {
+                    // The file cannot be created (e.g. read-only): the key stays unsaved.
+                    MessageBox.Show("The file could not be saved!\n" + ex.Message, "STP Error #433", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
                 writeRegistry("BinFileName", path);     // remember filename for the next operation
             }
         }
@@ -138,6 +156,10 @@ namespace STP
                         folder = path.Substring(0, index);
                     }
                 }
+            }
+            if (loadSaveFolder != null)
+            {
+                loadSaveFolder.Close();
             }
             return folder;
         }
@@ -239,10 +261,12 @@ namespace STP
         }
         private string readRegistry(string regkey)
         {
-            RegistryKey readKey = Registry.CurrentUser.OpenSubKey(STPform.stpRegKey);
-            if ((readKey != null) && (readKey.GetValue(regkey) != null))
+            using (RegistryKey readKey = Registry.CurrentUser.OpenSubKey(STPform.stpRegKey))
             {
-                return readKey.GetValue(regkey).ToString();
+                if ((readKey != null) && (readKey.GetValue(regkey) != null))
+                {
+                    return readKey.GetValue(regkey).ToString();
+                }
             }
             return null;
         }
@@ -256,6 +280,7 @@ namespace STP
                 regKey = Registry.CurrentUser.CreateSubKey(STPform.stpRegKey);
             }
             regKey.SetValue(SubKey, value);
+            regKey.Close();
         }
 
         /******************* Event Functions **************************/
@@ -302,7 +327,7 @@ namespace STP
             // Only HEX characters are allowed here...
             Regex r = new Regex("^[A-Fa-f0-9]*$");
             // Pasted text is checked as a whole only when Accept runs validateKey.
-            if (!r.IsMatch(e.KeyChar.ToString()) && e.KeyChar != 8 && e.KeyChar != 17)
+            if (!r.IsMatch(e.KeyChar.ToString()) && !char.IsControl(e.KeyChar))
             {
                 // If it is not valid HEX character (except back spaces and Ctrl) abandon that keystrike!
                 e.Handled = true;

@@ -549,6 +549,10 @@ namespace STP
             {
                 conFiledir = myDocuments;
             }
+            if (tmp != null)
+            {
+                tmp.Close();
+            }
             return conFiledir;
         }
 
@@ -750,12 +754,13 @@ namespace STP
                     writeRegistry("ConfigFileName", conFilename);
                     // Each line is applied to the form immediately, so a line later in the file
                     // overrides an earlier line with the same key.
-                    StreamReader cfgfile = File.OpenText(conFilename);
-                    while (!cfgfile.EndOfStream)
+                    using (StreamReader cfgfile = File.OpenText(conFilename))
                     {
-                        updateConfigInterface(cfgfile.ReadLine());
+                        while (!cfgfile.EndOfStream)
+                        {
+                            updateConfigInterface(cfgfile.ReadLine());
+                        }
                     }
-                    cfgfile.Close();
                 }
             }
             // The channel grid is rebuilt even when the dialog is cancelled.
@@ -1021,29 +1026,30 @@ namespace STP
                 if (saveFileDialog.FileName != "")
                 {
                     string conFilename = saveFileDialog.FileName;
-                    StreamWriter cfgfile = new StreamWriter(conFilename);
-                    // Group indexes 5 and above get no mode line; group 3 (encoders) saves encoder
-                    // settings instead of channels.
-                    if (productGroupC.SelectedIndex < 5)
+                    using (StreamWriter cfgfile = new StreamWriter(conFilename))
                     {
-                        writeMode2LCF(cfgfile);//mode
+                        // Group indexes 5 and above get no mode line; group 3 (encoders) saves encoder
+                        // settings instead of channels.
+                        if (productGroupC.SelectedIndex < 5)
+                        {
+                            writeMode2LCF(cfgfile);//mode
+                        }
+                        writeType2LCF(cfgfile);//product type
+                        writeRFU2LCF(cfgfile);//RFU on/off setting
+                        writeSchedAndSaf2LCF(cfgfile);//schedule and safety url
+                        writeProxySetup2LCF(cfgfile);//proxy setting
+                        writeISP2LCF(cfgfile);//isp account
+                        writeIP2LCF(cfgfile);//IP address
+                        writeAdvanced2LCF(cfgfile);//advanced tab
+                        if (productGroupC.SelectedIndex == 3)
+                        {
+                            writeEncSettings2LCF(cfgfile);//encoding parameters
+                        }
+                        else
+                        {
+                            writeChannels2LCF(cfgfile);//channels (name, url)
+                        }
                     }
-                    writeType2LCF(cfgfile);//product type
-                    writeRFU2LCF(cfgfile);//RFU on/off setting
-                    writeSchedAndSaf2LCF(cfgfile);//schedule and safety url
-                    writeProxySetup2LCF(cfgfile);//proxy setting
-                    writeISP2LCF(cfgfile);//isp account
-                    writeIP2LCF(cfgfile);//IP address
-                    writeAdvanced2LCF(cfgfile);//advanced tab
-                    if (productGroupC.SelectedIndex == 3)
-                    {
-                        writeEncSettings2LCF(cfgfile);//encoding parameters
-                    }
-                    else
-                    {
-                        writeChannels2LCF(cfgfile);//channels (name, url)
-                    }
-                    cfgfile.Close();
                     // The registry is updated only after the file has been written and closed.
                     writeRegistry("ConfigFileName", conFilename);
                 }

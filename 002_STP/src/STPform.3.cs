@@ -769,6 +769,7 @@ namespace STP
                     {
 
                         debugger.sendMessage("Error in Flash Hex File Line " + lineCounter.ToString());
+                        reader.Close();
                         return false;
                     }
 
@@ -990,7 +991,8 @@ namespace STP
                     {
                         SendLockBit();
                         isFWupdate = false;
-                        debugger.sendMessage("Software update is COMPLETE!");
+                        // Memory type 'E' means the HEX file could not be loaded and no page was sent.
+                        debugger.sendMessage(SwUdMemType == 'F' ? "Software update is COMPLETE!" : "Programming Fail");
 
 
                     }

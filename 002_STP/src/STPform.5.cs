@@ -115,12 +115,15 @@ namespace STP
 
         private void channelsGridView_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete && channelGrid.SelectedRows.Count > 0)
+            if (e.KeyCode == Keys.Delete)
             {
-                // Mono leaves the current cell where it was when a row header is clicked.
-                DataGridViewRow row = channelGrid.SelectedRows[0];
-                channelGrid.CurrentCell = row.Cells[0];
-                channelsGridView_UserDeletingRow(channelGrid, new DataGridViewRowCancelEventArgs(row));
+                // As on Windows, the handler runs once for each selected row.
+                DataGridViewRow[] rows = new DataGridViewRow[channelGrid.SelectedRows.Count];
+                channelGrid.SelectedRows.CopyTo(rows, 0);
+                foreach (DataGridViewRow row in rows)
+                {
+                    channelsGridView_UserDeletingRow(channelGrid, new DataGridViewRowCancelEventArgs(row));
+                }
             }
         }
 
@@ -195,6 +198,7 @@ namespace STP
                 regKey = Registry.CurrentUser.CreateSubKey(stpRegKey);
             }
             regKey.SetValue(SubKey, value);
+            regKey.Close();
         }
 
         private void offerVCPinstaller(string reason)

@@ -49,7 +49,7 @@ namespace STP
 
         private void formatChannelsNames()
         {
-            for (int i = 0; i < channelGrid.Rows.Count - 1; i++)
+            for (int i = 0; i < channelGrid.RowCount; i++)
             {
                 if (channelGrid.Rows[i].Cells[1].Value.ToString().Length > chNameLength)
                 {
@@ -499,10 +499,22 @@ namespace STP
                 if (comPortBox.Text != "")
                 {
                     serialPort.PortName = comPortBox.Text;
-                    serialPort.Open();
-                    writeRegistry("CommPort", serialPort.PortName);
-                    setConnectionStatus(1);
-                    EnableDeviceLogging();
+                    try
+                    {
+                        serialPort.Open();
+                        writeRegistry("CommPort", serialPort.PortName);
+                        setConnectionStatus(1);
+                        EnableDeviceLogging();
+                    }
+                    catch
+                    {
+                        MessageBox.Show(serialPort.PortName + " might be in use by another application. \nPlease choose another comport!",
+                        "STP Information #104",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Information);
+
+                        handleDisconnect();
+                    }
                 }
                 else
                 {
@@ -510,6 +522,7 @@ namespace STP
                     "STP Warning #213",
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
+                    handleDisconnect();
                 }
             }
             else
@@ -711,7 +724,7 @@ namespace STP
             {
                 if (isChannelNotEmpty(e.Row.Index) && mode3RB.Checked)
                 {
-                    replaceWithEmptyRow(channelGrid.CurrentRow.Index);
+                    replaceWithEmptyRow(e.Row.Index);
                 }
             }
             catch

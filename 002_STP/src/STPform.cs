@@ -483,6 +483,9 @@ namespace STP
                 catch {
                     readKey = null;
                 }
+                if (stpRegKey != null) {
+                    stpRegKey.Close();
+                }
                 refreshComList();
                 // The saved port is used only if it is still in the current port list.
                 if ((readKey != null) && (comPortBox.Items.Contains(readKey))) {
