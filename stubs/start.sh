@@ -5,11 +5,11 @@
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
 dev=$root/stubs/Device/bin/Debug/net48
-stp=$root/002_STP/bin/Debug/net48/STP.exe
+stp=$root/STP/bin/Debug/net48/STP.exe
 log=${TMPDIR:-/tmp}/stp-device.$$.log
 [ -f "$dev/Device.exe" ] || dotnet build "$root/stubs/Device/Device.csproj"
 [ "$dev/libptyshim.so" -nt "$root/stubs/Device/ioctl_shim.c" ] || gcc -shared -fPIC -o "$dev/libptyshim.so" "$root/stubs/Device/ioctl_shim.c" -ldl
-[ -f "$stp" ] || dotnet build "$root/002_STP/STP.csproj"
+[ -f "$stp" ] || dotnet build "$root/STP/STP.csproj"
 mono "$dev/Device.exe" "$@" > "$log" 2>&1 &
 pid=$!
 trap 'kill $pid 2>/dev/null; wait $pid' EXIT
