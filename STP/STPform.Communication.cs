@@ -131,7 +131,7 @@ namespace STP
         {
             try
             {
-                ser1_DataReceived(serialPort, null);
+                serialPort_DataReceived(serialPort, null);
             }
             catch (IOException)
             {
@@ -285,7 +285,7 @@ namespace STP
             bLogPausePlay.Image = Properties.Resources.player_pause;
         }
 
-        private void hanldeRestartLogging()
+        private void handleRestartLogging()
         {
             EnableDeviceLogging();
             handleSaveLogs2File();
@@ -828,7 +828,7 @@ namespace STP
             object key = Registry.CurrentUser.OpenSubKey(stpRegKey)?.GetValue("PrivateKey");
             if (key != null && serialConnected() && !isFWupdate && !isLoadingDK && !programmingParameters)
             {
-                hanldeRestartLogging();
+                handleRestartLogging();
                 showDebugger("Loading private key", true);
                 isLoadingPK = true;
                 mylocation = logsLog.Text.Length;

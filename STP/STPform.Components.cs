@@ -479,9 +479,9 @@ namespace STP
             // 
             this.comPortBox.Name = "comPortBox";
             this.comPortBox.Size = new System.Drawing.Size(80, 25);
-            this.comPortBox.DropDown += new System.EventHandler(this.c2_DropDown);
-            this.comPortBox.SelectedIndexChanged += new System.EventHandler(this.c2_SelectedIndexChanged);
-            this.comPortBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.c2_KeyPress);
+            this.comPortBox.DropDown += new System.EventHandler(this.comPortBox_DropDown);
+            this.comPortBox.SelectedIndexChanged += new System.EventHandler(this.comPortBox_SelectedIndexChanged);
+            this.comPortBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.comPortBox_KeyPress);
             // 
             // bConnect2
             // 
@@ -2374,7 +2374,7 @@ namespace STP
             // 
             // serialPort
             // 
-            this.serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.ser1_DataReceived);
+            this.serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort_DataReceived);
             // 
             // toTimer
             // 

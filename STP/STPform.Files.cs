@@ -572,7 +572,7 @@ namespace STP
             {
                 // Logging is restarted as soon as a file is chosen, so each key upload gets its
                 // own log session.
-                hanldeRestartLogging();
+                handleRestartLogging();
                 if (openFileDialog3.FileName != "")
                 {
                     string BINfilename = openFileDialog3.FileName;

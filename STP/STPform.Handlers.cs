@@ -210,7 +210,7 @@ namespace STP
                         doLogging();
         }
 
-        private void ser1_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
+        private void serialPort_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
             if (serialConnected() && serialPort.BytesToRead > 0)
             {
@@ -440,7 +440,7 @@ namespace STP
 
             if (serialConnected() && !isFWupdate && !isLoadingDK)
             {
-                hanldeRestartLogging();
+                handleRestartLogging();
                 programmingParameters = true;
                 startRetrieveDeviceType();
             }
@@ -475,13 +475,13 @@ namespace STP
 
             if (serialConnected() && !isLoadingDK && !isFWupdate && !programmingParameters)
             {
-                    hanldeRestartLogging();
+                    handleRestartLogging();
                     resetRetrievedValues();
                     readConfigsFromDevice();
             }
         }
 
-        private void c2_DropDown(object sender, System.EventArgs e)
+        private void comPortBox_DropDown(object sender, System.EventArgs e)
         {
             driverOK = VCPdriverFound();
             if (driverOK)
@@ -490,7 +490,7 @@ namespace STP
             }
         }
 
-        private void c2_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void comPortBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (serialConnected())
             {
@@ -557,7 +557,7 @@ namespace STP
             }
         }
 
-        private void c2_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+        private void comPortBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             e.Handled = true;
         }

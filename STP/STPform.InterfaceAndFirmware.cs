@@ -1145,7 +1145,7 @@ namespace STP
             MessageResult = openFileDialog.ShowDialog();
             if (MessageResult == DialogResult.OK)
             {
-                hanldeRestartLogging();
+                handleRestartLogging();
                 string fwLoc = openFileDialog.FileName.ToString();
                 if (fwLoc != null && fwLoc != "")
                 {

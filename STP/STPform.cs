@@ -36,11 +36,11 @@ namespace STP
                 if (cBkeylock.Checked){
                     if (keylockT.Text.Trim().Length == 4){
                         try{
-                            int test = Int32.Parse(keylockT.Text);
+                            int pin = Int32.Parse(keylockT.Text);
                             // Parsing drops any leading zeros and "d4" puts them back, so "0042"
                             // is sent as "pin 0042". Text that is not a number lands in the catch
                             // and sends no pin.
-                            write2Buffer("pin " + string.Format("{0:d4}", test),
+                            write2Buffer("pin " + string.Format("{0:d4}", pin),
                                 "Turning keylock ON with PIN: " + keylockT.Text + "\n");
                         }
                         catch{
@@ -301,18 +301,18 @@ namespace STP
         private string composeAdcModeString(){
             // This starts from the MP3 mask, which is replaced by the Vorbis mask only when the
             // format name contains "vorbis".
-            short adcModeStr = FORMAT_MP3_MASK;
+            short adcMode = FORMAT_MP3_MASK;
             if (pr1Format.SelectedItem.ToString().ToLower().Contains("vorbis"))
-                adcModeStr = FORMAT_VORBIS_MASK;
+                adcMode = FORMAT_VORBIS_MASK;
             // Mono sets bit 0x2 on top of the format mask. Any other selection leaves the mask
             // unchanged.
             if (pr1AdcMode.SelectedItem.ToString().ToLower() == "mono"){
-                adcModeStr |= 0x2;
+                adcMode |= 0x2;
             }
             else{
-                adcModeStr |= 0x0;
+                adcMode |= 0x0;
             }
-            return adcModeStr.ToString();
+            return adcMode.ToString();
         }
         private void writeParameters(TproductGroup product){
             long supportedSourMajorVersion = 0;
@@ -501,7 +501,7 @@ namespace STP
                             // parameter programming is in progress, so it cannot interleave with
                             // them.
                             if (serialConnected() && !isLoadingDK && !isFWupdate && !programmingParameters) {
-                                hanldeRestartLogging();
+                                handleRestartLogging();
                                 resetRetrievedValues();
                                 startRetrieveDeviceType();
                             }

@@ -143,7 +143,7 @@ namespace STP.Tests
                 // A reconnect through the port list opens the port without a read.
                 Priv.Call(form, "bConnect2_Click", null, EventArgs.Empty);
                 System.Threading.Thread.Sleep(300);
-                Priv.Call(form, "c2_SelectedIndexChanged", null, EventArgs.Empty);
+                Priv.Call(form, "comPortBox_SelectedIndexChanged", null, EventArgs.Empty);
                 Assert.True(Device.Wait(() => device.Text.Split(new[] { "booted" }, StringSplitOptions.None).Length == 3, 10), device.Text);
                 device.Dialogs.Answer = "No";
                 System.Windows.Forms.Timer generator = new System.Windows.Forms.Timer { Interval = 200 };
