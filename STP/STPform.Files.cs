@@ -340,15 +340,15 @@ namespace STP
             {
                 // int.Parse throws on a value that is not a number, and setting Value throws if
                 // the number is outside the control's Minimum/Maximum; neither is caught here.
-                nVolume.Value = (decimal)int.Parse(str.stringTrim("="));
+                nVolume.Value = int.Parse(str.stringTrim("="));
             }
             else if (str.ToLower().StartsWith("stp_bass"))
             {
-                nBass.Value = (decimal)int.Parse(str.stringTrim("="));
+                nBass.Value = int.Parse(str.stringTrim("="));
             }
             else if (str.ToLower().StartsWith("stp_treble"))
             {
-                nTreble.Value = (decimal)int.Parse(str.stringTrim("="));
+                nTreble.Value = int.Parse(str.stringTrim("="));
             }
             else if (str.ToLower().StartsWith("stp_keylock"))
             {

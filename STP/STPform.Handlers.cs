@@ -77,8 +77,8 @@ namespace STP
             {
                 if (storeChannels[i, 0] != null && storeChannels[i, 1] != null)
                 {
-                        channelGrid.Rows[i].Cells[1].Value = storeChannels[i, 0].ToString();
-                        channelGrid.Rows[i].Cells[2].Value = storeChannels[i, 1].ToString();
+                        channelGrid.Rows[i].Cells[1].Value = storeChannels[i, 0];
+                        channelGrid.Rows[i].Cells[2].Value = storeChannels[i, 1];
                 }
             }
 

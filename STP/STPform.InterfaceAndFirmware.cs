@@ -379,7 +379,7 @@ namespace STP
             bool pRFUmayEnable = ((productGroupC.SelectedIndex>0) && (deviceTypeC.SelectedItem.ToString() != "T"));
             pRFU.Enabled = (!mode1RB.Checked) && (pRFUmayEnable);
 
-            this.RFUenable.Enabled = ((bool)((pRFU.Enabled)&&(enableRFUrb.Checked)));
+            this.RFUenable.Enabled = pRFU.Enabled && enableRFUrb.Checked;
             RFUurlT.Enabled = lRFUurl.Enabled = (RFUenable.Enabled && RFUenable.Checked);
             // Turning off RFU also clears its checkbox, so it does not come back checked when RFU
             // is enabled again.
@@ -672,7 +672,7 @@ namespace STP
 
         private void CommWriteByte(byte val)
         {
-            serialPort.Write(this.ByteToByteArray((byte)val), 0, 1);
+            serialPort.Write(this.ByteToByteArray(val), 0, 1);
         }
 
         private void CommWriteString(string s)
@@ -707,9 +707,9 @@ namespace STP
         /// </summary>
         private byte ASCIItoHEX(char ch)
         {
-            if ((ch >= '0') && (ch <= '9')) return (byte)((byte)ch - 48);
-            if ((ch >= 'A') && (ch <= 'F')) return (byte)((byte)ch - 65 + 10);
-            if ((ch >= 'a') && (ch <= 'f')) return (byte)((byte)ch - 97 + 10);
+            if ((ch >= '0') && (ch <= '9')) return (byte)(ch - 48);
+            if ((ch >= 'A') && (ch <= 'F')) return (byte)(ch - 65 + 10);
+            if ((ch >= 'a') && (ch <= 'f')) return (byte)(ch - 97 + 10);
             return 0;
         }
 
@@ -1146,7 +1146,7 @@ namespace STP
             if (MessageResult == DialogResult.OK)
             {
                 handleRestartLogging();
-                string fwLoc = openFileDialog.FileName.ToString();
+                string fwLoc = openFileDialog.FileName;
                 if (fwLoc != null && fwLoc != "")
                 {
                     FlashFileNameHex = fwLoc;

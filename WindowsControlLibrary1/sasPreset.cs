@@ -164,7 +164,7 @@ namespace WindowsControlLibrary1
 		{
 			// A zero PasswordChar shows the password in clear while the box has focus. Leaving
 			// restores the '*' mask.
-			prPassword.PasswordChar = (char)0;
+			prPassword.PasswordChar = '\0';
 		}
 
 		private void prPassword_Leave(object sender, EventArgs e)
