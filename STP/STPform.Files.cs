@@ -173,11 +173,9 @@ namespace STP
             }
             else if (str.ToLower().StartsWith("stp_dburl") || str.ToLower().StartsWith("ispdburl"))
             {
-                string temp = str.stringTrim("=");
                 // These text values are stored encoded in the file; readLCFfile reverses
                 // write2LCFfile from the save path.
-                temp = temp.readLCFfile();
-                webURLT.Text = temp;
+                webURLT.Text = str.stringTrim("=").readLCFfile();
 
 
             }
@@ -231,33 +229,25 @@ namespace STP
             }
             else if (str.ToLower().StartsWith("provider") || str.ToLower().StartsWith("ispname"))
             {
-                string temp = str.stringTrim("=");
-                temp = temp.readLCFfile();
-                ispNameT.Text = temp;
+                ispNameT.Text = str.stringTrim("=").readLCFfile();
 
 
             }
             else if (str.ToLower().StartsWith("ispnumber"))
             {
-                string temp = str.stringTrim("=");
-                temp = temp.readLCFfile();
-                ispNumberT.Text = temp;
+                ispNumberT.Text = str.stringTrim("=").readLCFfile();
 
 
             }
             else if (str.ToLower().StartsWith("ispusername"))
             {
-                string temp = str.stringTrim("=");
-                temp = temp.readLCFfile();
-                ispUsernameT.Text = temp;
+                ispUsernameT.Text = str.stringTrim("=").readLCFfile();
 
 
             }
             else if (str.ToLower().StartsWith("isppassword"))
             {
-                string temp = str.stringTrim("=");
-                temp = temp.readLCFfile();
-                ispPasswordT.Text = temp;
+                ispPasswordT.Text = str.stringTrim("=").readLCFfile();
 
 
             }
@@ -579,10 +569,9 @@ namespace STP
                     // The path is stored in the registry before the size check, so even a rejected
                     // file becomes the starting folder next time.
                     writeRegistry("BinFileName", BINfilename);
-                    var tmpBin = File.ReadAllBytes(BINfilename);
                     // A decryption key must be exactly 131072 bytes (512 pages); any other size is
                     // rejected before any state changes.
-                    if (tmpBin.Length != 131072)
+                    if (File.ReadAllBytes(BINfilename).Length != 131072)
                     {
                         MessageBox.Show("This is not a valid decryption key, please use avalid key!", "STP Warning #220", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;

@@ -186,8 +186,7 @@ namespace STP
 
         private void STPform_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            Process proc = Process.GetCurrentProcess();
-            proc.Kill();
+            Process.GetCurrentProcess().Kill();
         }
 
         private void doAction()
@@ -299,8 +298,7 @@ namespace STP
 
         private void aboutToolStripMenuItem1_Click(object sender, System.EventArgs e)
         {
-            AboutSTP fAbout = new AboutSTP();
-            fAbout.ShowDialog();
+            new AboutSTP().ShowDialog();
         }
 
         private void bConnect2_Click(object sender, System.EventArgs e)
@@ -735,11 +733,10 @@ namespace STP
             e.Cancel = true;
         }
 
-        private static string getLine(string s2)
+        private static string getLine(string s)
         {
-            if (s2.Length > 1)
+            if (s.Length > 1)
             {
-                string s = s2;
                 if (s.Contains("\n"))
                 {
                     int pos = s.IndexOf("\n");

@@ -50,8 +50,7 @@ namespace STP
                 if ((rkey.GetValue("HideQuickMenu") == null) || ((rkey.GetValue("HideQuickMenu") != null) && rkey.GetValue("HideQuickMenu").ToString() != "1"))
                 {
                     //Show the quick start menu
-                    choice qm = new choice();
-                    qm.ShowDialog();
+                    new choice().ShowDialog();
                 }
             }
 
@@ -390,8 +389,7 @@ namespace STP
 
         private void handleProxyOptions()
         {
-            bool m_enable = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1) || productGroupC.SelectedIndex == 3 || productGroupC.SelectedIndex == 4;
-            pProxy.Enabled = m_enable;
+            pProxy.Enabled = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1) || productGroupC.SelectedIndex == 3 || productGroupC.SelectedIndex == 4;
             cChangeProxy.Enabled = pProxy.Enabled && rbEnableProxy.Checked;
             tProxyUrl.Enabled = cChangeProxy.Enabled && cChangeProxy.Checked;
             
@@ -496,9 +494,7 @@ namespace STP
 
         private void handleCIDoptions()
         {
-            bool m_enable;
-            m_enable = pChangeProviderName.Enabled = pChangeCPW.Enabled = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1);
-            pCID.Enabled = m_enable;
+            pCID.Enabled = pChangeProviderName.Enabled = pChangeCPW.Enabled = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1);
 
         }
 
@@ -723,7 +719,7 @@ namespace STP
         {
             byte RecLength, HighOffset, LowOffset, RecType;
             int Offset;
-            byte chkSum, LowAdrs;
+            byte chkSum;
             int lineCounter = 0;                 // Force fillflash to read HEX from start 
             int LargeAddress = 0;
             char[] dataLine = new char[512];
@@ -807,10 +803,7 @@ namespace STP
                     // The end record returns before its checksum byte is read.
                     if (RecType == 0x01)                                            // End Record Type 1) program hex file was read into flash 
                     {
-                        int Bytes;
-
-                        Bytes = (FlashMax - FlashMin) + 1;
-                        debugger.sendMessage("Flash Hex File OK " + Bytes.ToString() + " Bytes");
+                        debugger.sendMessage("Flash Hex File OK " + ((FlashMax - FlashMin) + 1).ToString() + " Bytes");
                         reader.Close();
                         return true;
                     }
@@ -858,8 +851,6 @@ namespace STP
 
                     lineCounter++;
                 }
-
-                int Bytes1 = (FlashMax - FlashMin) + 1;
 
                 reader.Close();
                 return true;
@@ -1141,9 +1132,7 @@ namespace STP
             }
 
 
-            DialogResult MessageResult;
-            MessageResult = openFileDialog.ShowDialog();
-            if (MessageResult == DialogResult.OK)
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 handleRestartLogging();
                 string fwLoc = openFileDialog.FileName;
@@ -1226,8 +1215,7 @@ namespace STP
                             {
                                 if (serialConnected())
                                 {
-                                    string logStr = serialPort.ReadExisting();
-                                    sendLog(logStr);
+                                    sendLog(serialPort.ReadExisting());
                                 }
                             }
                         }

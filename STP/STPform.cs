@@ -59,8 +59,7 @@ namespace STP
                 if (cbLogLevel.Enabled && cbLogLevel.Checked) {
                     // The log level sent is the combo index, so the combo items must stay in the
                     // device's level order.
-                    int ll = cLogLevel.SelectedIndex;
-                    write2Buffer("loglev " + ll.ToString(), "Setting log level to: " + cLogLevel.SelectedItem.ToString() + "\n");
+                    write2Buffer("loglev " + cLogLevel.SelectedIndex.ToString(), "Setting log level to: " + cLogLevel.SelectedItem.ToString() + "\n");
                 }
                 if (telnetP.Enabled && cbTelnet.Checked) {
                     // Any other index sends nothing.

@@ -34,11 +34,9 @@ namespace WindowsControlLibrary1
 		/// </summary>
 		public void updateInterfaceDevice(int devType, string Arg)
 		{
-			int bIndx = 0;
-
 			// Index 0 means TCP and "Do not program", so every call resets the chosen action.
-			prTransportLayer.SelectedIndex = bIndx;
-			prAction.SelectedIndex = bIndx;
+			prTransportLayer.SelectedIndex = 0;
+			prAction.SelectedIndex = 0;
 			// These four stay locked for every device type, so only code or the properties below
 			// can change them.
 			prProfile.Enabled = prAutoRecord.Enabled = prStreamingMode.Enabled = prTransportLayer.Enabled = false;
