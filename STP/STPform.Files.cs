@@ -606,8 +606,8 @@ namespace STP
             XorChecksum = getBlockXOR(binEnc, sn, binPage);
             CommWriteByte(XorChecksum);
             debugger.sendMessage("Sending page #" + sn.ToString());
-            // The page's checksum is stored at the 0-based index sn - 1, which is probably how
-            // KeyChecksum gets filled for the later "sk" step.
+            // The page's checksum is stored at the 0-based index sn - 1 of KeyChecksum, for the
+            // later "sk" step.
             handleCheckSum(XorChecksum, sn - 1);
 
         }
