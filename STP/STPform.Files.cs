@@ -38,57 +38,57 @@ namespace STP
                 switch (temp)
                 {
                     case "Obdetix":
-                        productGroupC.SelectedIndex = 0;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix;
                         break;
                     case "Obdetix USB":
                     case "Obdetix USB / II":
                     case "Obdetix_USB":
-                        productGroupC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix_USB;
                         break;
                     case "SIR80":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 0;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR80;
                         break;
                     case "SIR80_old":
                     case "SIR80 old":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR80_old;
                         break;
                     case "SIR90":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 2;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR90;
                         break;
                     case "SIR100":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 3;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR100;
                         break;
                     case "SIR120":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 4;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR120;
                         break;
                     case "SIR120PRO":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 5;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR120PRO;
                         break;
                     case "SIR150":
-                        productGroupC.SelectedIndex = 2;
-                        deviceTypeC.SelectedIndex = 6;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SIR;
+                        deviceTypeC.SelectedIndex = (int)TfillSirDevices.SIR150;
                         break;
                     case "SAS220":
-                        productGroupC.SelectedIndex = 3;
-                        deviceTypeC.SelectedIndex = 0;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SAS;
+                        deviceTypeC.SelectedIndex = (int)TfillSasDevices.SAS220;
                         break;
                     case "SAS250":
-                        productGroupC.SelectedIndex = 3;
-                        deviceTypeC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.SAS;
+                        deviceTypeC.SelectedIndex = (int)TfillSasDevices.SAS250;
                         break;
                     case "Lisa LCD":
-                        productGroupC.SelectedIndex = 4;
-                        deviceTypeC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Lisa;
+                        deviceTypeC.SelectedIndex = (int)TfillLisaDevices.Lisa_LCD;
                         break;
                     case "Lisa Compact":
-                        productGroupC.SelectedIndex = 4;
-                        deviceTypeC.SelectedIndex = 0;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Lisa;
+                        deviceTypeC.SelectedIndex = (int)TfillLisaDevices.Lisa_Compact;
                         break;
                 }
                 handleTypeChange();
@@ -100,58 +100,58 @@ namespace STP
                 string temp = str.stringTrim("=");
                 if (temp == "E")
                 {
-                    if (productGroupC.SelectedIndex < 2)
+                    if (productGroupC.SelectedIndex < (int)TfillProductGroup.SIR)
                     {
                         deviceTypeC.SelectedIndex = 0;
                     }
                     else
                     {
-                        productGroupC.SelectedIndex = 1;
-                        deviceTypeC.SelectedIndex = 0;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix_USB;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixUsbDevices.E;
                     }
                 }
                 if (temp == "EV")
                 {
-                    if (productGroupC.SelectedIndex == 0)
+                    if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix)
                     {
-                        deviceTypeC.SelectedIndex = 1;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixDevices.EV;
                     }
                     else
                     {
-                        productGroupC.SelectedIndex = 0;
-                        deviceTypeC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixDevices.EV;
                     }
                 }
                 if (temp == "T")
                 {
-                    if (productGroupC.SelectedIndex == 0)
+                    if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix)
                     {
-                        deviceTypeC.SelectedIndex = 2;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixDevices.T;
                     }
-                    else if (productGroupC.SelectedIndex == 1)
+                    else if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix_USB)
                     {
-                        deviceTypeC.SelectedIndex = 1;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixUsbDevices.T;
                     }
                     else
                     {
-                        productGroupC.SelectedIndex = 1;
-                        deviceTypeC.SelectedIndex = 1;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix_USB;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixUsbDevices.T;
                     }
                 }
                 if (temp == "TE")
                 {
-                    if (productGroupC.SelectedIndex == 0)
+                    if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix)
                     {
-                        deviceTypeC.SelectedIndex = 3;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixDevices.TE;
                     }
-                    else if (productGroupC.SelectedIndex == 1)
+                    else if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix_USB)
                     {
-                        deviceTypeC.SelectedIndex = 2;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixUsbDevices.TE;
                     }
                     else
                     {
-                        productGroupC.SelectedIndex = 1;
-                        deviceTypeC.SelectedIndex = 2;
+                        productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix_USB;
+                        deviceTypeC.SelectedIndex = (int)TfillObdetixUsbDevices.TE;
                     }
                 }
                 handleTypeChange();
@@ -781,7 +781,7 @@ namespace STP
         {
             // Groups 0 and 1 use a group name plus a type letter; the other groups store the
             // device model name directly in STP_device.
-            if (productGroupC.SelectedIndex < 2)
+            if (productGroupC.SelectedIndex < (int)TfillProductGroup.SIR)
             {
                 // Underscores become spaces so the loader's case list ("Obdetix USB") matches the
                 // saved name.
@@ -1030,7 +1030,7 @@ namespace STP
                         writeISP2LCF(cfgfile);//isp account
                         writeIP2LCF(cfgfile);//IP address
                         writeAdvanced2LCF(cfgfile);//advanced tab
-                        if (productGroupC.SelectedIndex == 3)
+                        if (productGroupC.SelectedIndex == (int)TfillProductGroup.SAS)
                         {
                             writeEncSettings2LCF(cfgfile);//encoding parameters
                         }

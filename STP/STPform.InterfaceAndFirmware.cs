@@ -131,7 +131,7 @@ namespace STP
             pr1Quality.SelectedItem = "5";
             pr1Quality.Enabled = false;
             pr1Bitrate.SelectedText = "128";
-            productGroupC.SelectedIndex = 1;
+            productGroupC.SelectedIndex = (int)TfillProductGroup.Obdetix_USB;
             languageC.SelectedIndex = 1;
             cLogLevel.SelectedIndex = 0;
             cTelnet.SelectedIndex = 0;
@@ -264,19 +264,19 @@ namespace STP
         /// </summary>
         private void adjustNrOfRows()
         {
-            if (productGroupC.SelectedIndex == 2)
+            if (productGroupC.SelectedIndex == (int)TfillProductGroup.SIR)
             {
                 //Product is SIR
                 int maxNrOfChannels = maxCHSIR;
                 switch(deviceTypeC.SelectedIndex)
                 {
-                    case 0:
+                    case (int)TfillSirDevices.SIR80:
                         maxNrOfChannels = maxCHSIR;
                         break;
-                    case 1:
+                    case (int)TfillSirDevices.SIR80_old:
                         maxNrOfChannels = maxCHSIR80_old;
                         break;
-                    case 2:
+                    case (int)TfillSirDevices.SIR90:
                         maxNrOfChannels = maxCHSIR90;
                         break;
                     default:
@@ -285,12 +285,12 @@ namespace STP
                 
                 adjustNrOfChannels(maxNrOfChannels);
             }
-            else if (productGroupC.SelectedIndex == 4)
+            else if (productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa)
             {
                 //Product is Lisa
                 adjustNrOfChannels(maxCHLisa);
             }
-            else if (productGroupC.SelectedIndex == 1)
+            else if (productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix_USB)
             {
                 //Product is Obdetix USB
                 adjustNrOfChannels(maxCHObdetixUSB);
@@ -306,15 +306,15 @@ namespace STP
         {
             //Adjsut the length of channel names and URL based on
             //product group:
-            if (productGroupC.SelectedIndex == 2)
+            if (productGroupC.SelectedIndex == (int)TfillProductGroup.SIR)
             {
                 //Product is SIR
                 switch (deviceTypeC.SelectedIndex)
                 {
-                    case 1:
+                    case (int)TfillSirDevices.SIR80_old:
                         urlLength = urlSIR80_old;
                         break;
-                    case 2:
+                    case (int)TfillSirDevices.SIR90:
                         urlLength = urlSIR90;
                         break;
                     default:
@@ -323,13 +323,13 @@ namespace STP
                 }
                 chNameLength = chNameSIR;
             }
-            else if(productGroupC.SelectedIndex == 4)
+            else if(productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa)
             {
                 urlLength = urlLisa;
                 chNameLength = chNameLisa;
 
             }
-            else if(productGroupC.SelectedIndex == 1)
+            else if(productGroupC.SelectedIndex == (int)TfillProductGroup.Obdetix_USB)
             {
                 urlLength = urlObdetixUSB;
                 chNameLength = chNameObdetix;
@@ -375,7 +375,7 @@ namespace STP
 
         private void handleRFUoptions()
         {
-            bool pRFUmayEnable = ((productGroupC.SelectedIndex>0) && (deviceTypeC.SelectedItem.ToString() != "T"));
+            bool pRFUmayEnable = ((productGroupC.SelectedIndex>(int)TfillProductGroup.Obdetix) && (deviceTypeC.SelectedItem.ToString() != "T"));
             pRFU.Enabled = (!mode1RB.Checked) && (pRFUmayEnable);
 
             this.RFUenable.Enabled = pRFU.Enabled && enableRFUrb.Checked;
@@ -389,7 +389,7 @@ namespace STP
 
         private void handleProxyOptions()
         {
-            pProxy.Enabled = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1) || productGroupC.SelectedIndex == 3 || productGroupC.SelectedIndex == 4;
+            pProxy.Enabled = (productGroupC.SelectedIndex == (int)TfillProductGroup.SIR && deviceTypeC.SelectedIndex != (int)TfillSirDevices.SIR80_old) || productGroupC.SelectedIndex == (int)TfillProductGroup.SAS || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa;
             cChangeProxy.Enabled = pProxy.Enabled && rbEnableProxy.Checked;
             tProxyUrl.Enabled = cChangeProxy.Enabled && cChangeProxy.Checked;
             
@@ -401,7 +401,7 @@ namespace STP
         private void handleScheduleOptions()
         {
             //Handle Schedule:
-            bScheduler.Enabled = productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex > 2 || productGroupC.SelectedIndex == 4;
+            bScheduler.Enabled = productGroupC.SelectedIndex == (int)TfillProductGroup.SIR && deviceTypeC.SelectedIndex > (int)TfillSirDevices.SIR90 || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa;
 
             lSchedUrl.Enabled = tScheduleUrl.Enabled = rbProgSched.Checked;
             lPlsUdUrl.Enabled = tPlsUdUrl.Enabled = rbProgPlsUdUrl.Checked;
@@ -442,18 +442,18 @@ namespace STP
         private void pAdvancedEnable()
         {
             // Group index 2 and above is SIR, SAS and Lisa.
-            this.pAdvanced.Enabled = productGroupC.SelectedIndex >= 2;//SIR, SAS and Lisa
+            this.pAdvanced.Enabled = productGroupC.SelectedIndex >= (int)TfillProductGroup.SIR;//SIR, SAS and Lisa
             //Bass / treble - SIR with 150 HW / Lisa
-            this.cBbass.Enabled = this.cBtreble.Enabled = pAdvanced.Enabled && (productGroupC.SelectedIndex < 3 && deviceTypeC.SelectedIndex > 2 || productGroupC.SelectedIndex == 4);
+            this.cBbass.Enabled = this.cBtreble.Enabled = pAdvanced.Enabled && (productGroupC.SelectedIndex < (int)TfillProductGroup.SAS && deviceTypeC.SelectedIndex > 2 || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa);
 
             //Log level - SIR90, SIR with 100 HW and Lisa
-            this.cbLogLevel.Enabled = pAdvanced.Enabled && (productGroupC.SelectedIndex < 3 && deviceTypeC.SelectedIndex > 1 || productGroupC.SelectedIndex == 4);
+            this.cbLogLevel.Enabled = pAdvanced.Enabled && (productGroupC.SelectedIndex < (int)TfillProductGroup.SAS && deviceTypeC.SelectedIndex > 1 || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa);
             
             //Volume, language and keylock - SIR and Lisa
-            this.cBvolume.Enabled = this.cbLanguage.Enabled = this.cBkeylock.Enabled = pAdvanced.Enabled && ((productGroupC.SelectedIndex < 3) || productGroupC.SelectedIndex == 4);
+            this.cBvolume.Enabled = this.cbLanguage.Enabled = this.cBkeylock.Enabled = pAdvanced.Enabled && ((productGroupC.SelectedIndex < (int)TfillProductGroup.SAS) || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa);
 
             //Telnet:
-            this.telnetP.Enabled = pAdvanced.Enabled && (( productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex > 3) || productGroupC.SelectedIndex == 4 || (deviceTypeC.SelectedItem.ToString() == "SAS250" && mode3RB.Checked)); //SIR3xx and SAS
+            this.telnetP.Enabled = pAdvanced.Enabled && (( productGroupC.SelectedIndex == (int)TfillProductGroup.SIR && deviceTypeC.SelectedIndex > (int)TfillSirDevices.SIR100) || productGroupC.SelectedIndex == (int)TfillProductGroup.Lisa || (deviceTypeC.SelectedItem.ToString() == "SAS250" && mode3RB.Checked)); //SIR3xx and SAS
 
             //RDS - SAS
             this.rdsP.Enabled = (deviceTypeC.SelectedItem.ToString() == "SAS250" && mode3RB.Checked); //SAS
@@ -494,7 +494,7 @@ namespace STP
 
         private void handleCIDoptions()
         {
-            pCID.Enabled = pChangeProviderName.Enabled = pChangeCPW.Enabled = (productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1);
+            pCID.Enabled = pChangeProviderName.Enabled = pChangeCPW.Enabled = (productGroupC.SelectedIndex == (int)TfillProductGroup.SIR && deviceTypeC.SelectedIndex != (int)TfillSirDevices.SIR80_old);
 
         }
 
@@ -506,19 +506,19 @@ namespace STP
         {
             switch (productGroupC.SelectedIndex)
             {
-                case 4: //Lisa
+                case (int)TfillProductGroup.Lisa:
                     deviceTypeC.DataSource = Enum.GetNames(typeof(TfillLisaDevices));
                     break;
-                case 3: //SAS
+                case (int)TfillProductGroup.SAS:
                     deviceTypeC.DataSource = Enum.GetNames(typeof(TfillSasDevices));
                     break;
-                case 2: //Sirius
+                case (int)TfillProductGroup.SIR:
                     deviceTypeC.DataSource = Enum.GetNames(typeof(TfillSirDevices));
                     break;
-                case 1: //Obdetix usb
+                case (int)TfillProductGroup.Obdetix_USB:
                     deviceTypeC.DataSource = Enum.GetNames(typeof(TfillObdetixUsbDevices));
                     break;
-                case 0: //Obdetix
+                case (int)TfillProductGroup.Obdetix:
                     deviceTypeC.DataSource = Enum.GetNames(typeof(TfillObdetixDevices));
                     break;
             }
@@ -640,7 +640,7 @@ namespace STP
         /// </summary>
         private bool DeviceSupportsExtraMenuFeatures()
         {
-            if ((productGroupC.SelectedIndex == 2 && deviceTypeC.SelectedIndex != 1 && deviceTypeC.SelectedIndex != 2) || productGroupC.SelectedIndex==4) return true;
+            if ((productGroupC.SelectedIndex == (int)TfillProductGroup.SIR && deviceTypeC.SelectedIndex != (int)TfillSirDevices.SIR80_old && deviceTypeC.SelectedIndex != (int)TfillSirDevices.SIR90) || productGroupC.SelectedIndex==(int)TfillProductGroup.Lisa) return true;
             return false;
         }
 
